@@ -73,10 +73,9 @@ public class MenuScene : MonoBehaviour, OnButtonClickListener {
 		GameHelper.InitButtonClickListener(dialogWarning.transform.Find("panel/BtClose"),BUTTON_DIALOG_CANCEL,this);
 		GameHelper.InitButtonClickListener(dialogWarning.transform.Find("panel/BtOK"),BUTTON_DIALOG_CANCEL,this);
 		
-		// The music button shows the sound setting and the sound button shows the music setting;
-		// the click handlers below use the same crossing, so change both together.
-		SetMusicButtonStatus(GameVar.GetSoundOn());
-		SetSoundButtonStatus(GameVar.GetMusicOn());
+		// Each button shows its own setting, as the click handlers below toggle it.
+		SetMusicButtonStatus(GameVar.GetMusicOn());
+		SetSoundButtonStatus(GameVar.GetSoundOn());
 		
 		GameHelper.EnterMainSceneCount++;
 		GameHelper.getInstance().SetMenuScene(this);
@@ -332,16 +331,16 @@ public class MenuScene : MonoBehaviour, OnButtonClickListener {
 			Platform.FlurryLogEvent(52);
 			Platform.ShowMoreGames();
 			break;
-		case BUTTON_SOUND:
+		case BUTTON_MUSIC:
 			bool musicOn=!GameVar.GetMusicOn();
 			GameVar.SetMusicOn(musicOn);
-			SetSoundButtonStatus(musicOn);
+			SetMusicButtonStatus(musicOn);
 			MusicManager.GetInstance().SetMusicOn(musicOn);
 			break;
-		case BUTTON_MUSIC:
+		case BUTTON_SOUND:
 			bool soundOn=!GameVar.GetSoundOn();
 			GameVar.SetSoundOn(soundOn);
-			SetMusicButtonStatus(soundOn);
+			SetSoundButtonStatus(soundOn);
 			break;
 		case BUTTON_DAILYBONUS:
 			ShowPanel(PANEL_DAILY_BONUS,true);

@@ -104,7 +104,7 @@ public class Utils
 		time %= 3600;
 		long minute = time / 60;
 		long second = time % 60;
-		string s = String.Format("{0:D2}", hour) + ":" + string.Format("{0:D2}", minute) + string.Empty + string.Format("{0:D2}", second);
+		string s = String.Format("{0:D2}", hour) + ":" + string.Format("{0:D2}", minute) + ":" + string.Format("{0:D2}", second);
 		return s;
 	}
 	
@@ -114,7 +114,7 @@ public class Utils
 		time %= 3600;
 		int minute = time / 60;
 		int second = time % 60;
-		string s = String.Format("{0:D2}", minute) + string.Empty+ string.Format("{0:D2}", second);
+		string s = String.Format("{0:D2}", minute) + ":" + string.Format("{0:D2}", second);
 		return s;
 	}
 

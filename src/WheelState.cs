@@ -1,0 +1,5 @@
+public enum WheelState {
+	IDLE,
+	ROLLING,
+	OVER,
+}
