@@ -10,16 +10,15 @@ namespace UnityEngine {
 	public class Object {
 		public string name;
 		
-		static GameObject ObjectOf(Object target) {
-			return target as GameObject ?? ((Component)target).gameObject;
-		}
-		
+		/// <summary>
+		/// The game keeps and destroys whole objects only.
+		/// </summary>
 		public static void DontDestroyOnLoad(Object target) {
-			ObjectOf(target).kept=true;
+			((GameObject)target).kept=true;
 		}
 		
 		public static void Destroy(Object target) {
-			EngineLoop.Destroy(ObjectOf(target));
+			EngineLoop.Destroy((GameObject)target);
 		}
 	}
 	

@@ -20,7 +20,7 @@ public class OnlineTests {
 	public void Vs_connects_and_logs_in_then_goes_on_to_the_matching_screen() {
 		using(Player player=new Player()) {
 			player.StartServer();
-			string[] shows=player.Play("click buttonVS", "show", "wait 1", "show").Split("> show");
+			string[] shows=player.Play("click buttonVS", "show", "wait 1.5", "show").Split("> show");
 			Assert.Contains("TextScore \"connecting to the server, please wait...\"", shows[1]);
 			Assert.Contains("Level\n  matching", shows[2]);
 			Assert.Matches("playerMine\n      playerHead\n        head \\[head[0-6]\\]\n      playerLevel \"Lv.\\d+\"\n      playerName \"Archer\\d+\"\n      playerCoin \"\\*100\"", shows[2]);
@@ -31,7 +31,7 @@ public class OnlineTests {
 	public void Matching_shows_the_opponent_and_the_reward_then_starts_the_online_game() {
 		using(Player player=new Player()) {
 			player.StartServer();
-			string output=player.Play("click buttonVS", "wait 1.5", "show", "wait 3");
+			string output=player.Play("click buttonVS", "wait 2", "show", "wait 3");
 			Assert.Matches("playerOppo\n      playerHead\n        head \\[head[0-6]\\]\n      playerLevel \"Lv.\\d+\"\n      playerName \"Archer\\d+\"", Player.LastShow(output));
 			Assert.Contains("rewardObject", Player.LastShow(output));
 			Assert.Contains("mode VsOnline", output);

@@ -31,8 +31,8 @@ public static class Program {
 	
 	static string NewPlayer() {
 		lock(random) {
-			int number=Interlocked.Increment(ref players);
-			return "Archer"+number+" "+random.Next(1, 31)+" "+random.Next(MAX_ICON_COUNT);
+			players++;
+			return "Archer"+players+" "+random.Next(1, 31)+" "+random.Next(MAX_ICON_COUNT);
 		}
 	}
 	
