@@ -252,7 +252,7 @@ namespace UnityEngine {
 			Time.time+=FRAME_TIME;
 			Time.realtimeSinceStartup+=FRAME_TIME;
 			foreach(Behaviour b in LiveBehaviours()) {
-				if(!b.started) {
+				if(b.live && !b.started) {
 					b.started=true;
 					Send(b, "Start");
 				}
@@ -314,7 +314,7 @@ namespace UnityEngine {
 		/// OnEnable when they become active and enabled, OnDisable when they stop being so.
 		/// </summary>
 		internal static void Notify(GameObject go) {
-			if(building || go==null) {
+			if(building) {
 				return;
 			}
 			foreach(Component c in go.components.ToArray()) {
