@@ -118,9 +118,16 @@ public class GameVar {
 			return -1;
 		}
 		if(lastDay==Today()-1) {
-			return (PlayerPrefs.GetInt("bonusIndex", 0)+1)%Var.dailyReward.Length;
+			return (GetBonusIndex()+1)%Var.dailyReward.Length;
 		}
 		return 0;
+	}
+	
+	/// <summary>
+	/// The day of the run whose bonus was collected last.
+	/// </summary>
+	public static int GetBonusIndex() {
+		return PlayerPrefs.GetInt("bonusIndex", 0);
 	}
 	
 	public static void SetBonusCollected(int dayIndex) {

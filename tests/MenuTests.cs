@@ -66,7 +66,7 @@ public class MenuTests {
 			Assert.Equal(""+Player.Today, player.Saved("bonusDay"));
 			
 			string again=player.Play("wait 1", "click buttonDailyBonus", "show");
-			Assert.Contains("day3 \"Day 4 *175\"", again);
+			Assert.Contains("day3 \"[ffbb00]Day 4 *175[-]\"", again);
 			Assert.Equal("2175", player.Saved("coins"));
 		}
 		using(Player player=new Player().Save("opened=1", "bonusDay="+(Player.Today-1), "bonusIndex=6")) {
