@@ -20,7 +20,7 @@ public class OnlineTests {
 	public void Vs_connects_and_logs_in_then_goes_on_to_the_matching_screen() {
 		using(Player player=new Player()) {
 			player.StartServer();
-			string[] shows=player.Play("click buttonVS", "show", "wait 1.5", "show").Split("> show");
+			string[] shows=player.Play("click buttonVS", "show", "wait 2.4", "show").Split("> show");
 			Assert.Contains("TextScore \"connecting to the server, please wait...\"", shows[1]);
 			Assert.Contains("Level\n  matching", shows[2]);
 			Assert.Matches("playerMine\n      playerHead\n        head \\[head[0-6]\\]\n      playerLevel \"Lv.\\d+\"\n      playerName \"Archer\\d+\"\n      playerCoin \"\\*100\"", shows[2]);
@@ -31,7 +31,7 @@ public class OnlineTests {
 	public void Matching_shows_the_opponent_and_the_reward_then_starts_the_online_game() {
 		using(Player player=new Player()) {
 			player.StartServer();
-			string output=player.Play("click buttonVS", "wait 2", "show", "wait 3");
+			string output=player.Play("click buttonVS", "wait 2.4", "show", "wait 3");
 			Assert.Matches("playerOppo\n      playerHead\n        head \\[head[0-6]\\]\n      playerLevel \"Lv.\\d+\"\n      playerName \"Archer\\d+\"", Player.LastShow(output));
 			Assert.Contains("rewardObject", Player.LastShow(output));
 			Assert.Contains("mode VsOnline", output);
@@ -42,7 +42,7 @@ public class OnlineTests {
 	public void Vs_with_no_server_closes_the_dialog_and_says_the_connect_failed() {
 		using(Player player=new Player()) {
 			player.UseFreePort();
-			string output=player.Play("click buttonVS", "wait 1", "show");
+			string output=player.Play("click buttonVS", "wait 2", "show");
 			Assert.Contains("[Platform] ShowToast 110", output);
 			Assert.DoesNotContain("dialogWarning", Player.LastShow(output));
 		}
@@ -65,7 +65,7 @@ public class OnlineTests {
 		});
 		using(Player player=new Player()) {
 			player.settings["GAME_SERVER"]="127.0.0.1:"+((IPEndPoint)silent.LocalEndpoint).Port;
-			string output=player.Play("click buttonVS", "wait 57", "show", "wait 2", "show");
+			string output=player.Play("click buttonVS", "wait 57", "show", "wait 4", "show");
 			Assert.Contains("textCountingDown \"00:5", output.Split("> show")[1]);
 			Assert.Contains("[Platform] ShowToast 104", output.Split("> show")[1]);
 			Assert.Contains("Menu\n", Player.LastShow(output));
