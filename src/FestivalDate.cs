@@ -4,8 +4,8 @@ using System;
 public class FestivalDate : IComparable{
 	
 	/// <summary>
-	/// Active festivals sort before inactive ones, then by ascending index. Equal indices never
-	/// return 0, and a non-FestivalDate argument makes prop null and throws.
+	/// Active festivals sort before inactive ones, then by ascending index; the same flag and
+	/// index return 0, and a non-FestivalDate argument makes prop null and throws.
 	/// </summary>
 	public int CompareTo(object yy) {
 		FestivalDate prop=yy as FestivalDate;
@@ -16,8 +16,10 @@ public class FestivalDate : IComparable{
 		}else{
 			if(index<prop.index){
 				return -1;
-			}else{
+			}else if(index>prop.index){
 				return 1;
+			}else{
+				return 0;
 			}
 		}
     }

@@ -34,21 +34,26 @@ public class Utils
 	/// </param>
 	public static String FormatIntToString(int value) {
 		// Digits are appended lowest first, with a comma before every fourth digit; 1234567 builds
-		// "765,432,1", which the loop below reverses to "1,234,567".
+		// "765,432,1", which the loop below reverses to "1,234,567". A negative value's minus sign
+		// goes last, so that it leads once reversed.
 		if (value == 0) {
 			return "0";
 		}
 
 		String result = string.Empty;
 		int count = 0;
+		bool negative = value < 0;
 
-		while (value > 0) {
+		while (value != 0) {
 			if (count != 0 && count % 3 == 0) {
 				result += ',';
 			}
-			result += (value % 10);
+			result += Math.Abs(value % 10);
 			value /= 10;
 			count++;
+		}
+		if (negative) {
+			result += '-';
 		}
 
 		String temp = string.Empty;
@@ -78,14 +83,18 @@ public class Utils
 
 		String result = string.Empty;
 		int count = 0;
+		bool negative = value < 0;
 
-		while (value > 0) {
+		while (value != 0) {
 			if (count != 0 && count % 3 == 0) {
 				result += ',';
 			}
-			result += (value % 10);
+			result += Math.Abs(value % 10);
 			value /= 10;
 			count++;
+		}
+		if (negative) {
+			result += '-';
 		}
 
 		String temp = string.Empty;
