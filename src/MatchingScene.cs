@@ -86,8 +86,8 @@ public class MatchingScene : MonoBehaviour {
 				// After 58 seconds without an opponent a timeout toast is shown and -100 is passed
 				// to the online scene as a cancel click.
 				if(time>58) {
-					Platform.ShowToast(104);//connect timeout
-					vsOnlineScene.OnButtonClick(-100);
+					Platform.ShowToast(Var.TOAST_ID_MATCH_FAILED);//connect timeout
+					vsOnlineScene.OnButtonClick(Var.BUTTON_ID_BACK);
 				}
 			}
 			

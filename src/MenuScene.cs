@@ -145,7 +145,7 @@ public class MenuScene : MonoBehaviour, OnButtonClickListener {
 		// Any warning other than "no network" (103) is closed as soon as connecting ends; passing
 		// DIALOG_WARNING as a button id equals BUTTON_DIALOG_CANCEL, 3 versus 12, so it only plays
 		// the click sound.
-		if(!is_showing_connecting && dialogWarning.active && warnType!=103) {
+		if(!is_showing_connecting && dialogWarning.active && warnType!=Var.WARN_NO_NETWORK_ACCESS) {
 			ShowPanel(DIALOG_WARNING,false);
 			OnButtonClick(DIALOG_WARNING);
 		}
@@ -218,10 +218,10 @@ public class MenuScene : MonoBehaviour, OnButtonClickListener {
 		switch(panelId) {
 		case DIALOG_WARNING:
 			if(visible) {
-				if(warnType==101) {
+				if(warnType==Var.WARN_CONNECTING_SERVER) {
 					warnText.text="connecting to the server, please wait...";
 					warnTextTips.text=string.Empty;
-				} else if(warnType==103) {
+				} else if(warnType==Var.WARN_NO_NETWORK_ACCESS) {
 					warnText.text="No network access, please check it.";
 					warnTextTips.text=string.Empty;
 				}
@@ -269,8 +269,8 @@ public class MenuScene : MonoBehaviour, OnButtonClickListener {
 	}
 	
 	public void ShowDialog(int dialog_id) {
-		if(dialog_id==1) {
-			warnType=101;
+		if(dialog_id==Var.DIALOG_LOADING) {
+			warnType=Var.WARN_CONNECTING_SERVER;
 			ShowPanel(DIALOG_WARNING,true);
 		}
 	}
@@ -314,7 +314,7 @@ public class MenuScene : MonoBehaviour, OnButtonClickListener {
 			// connect is started; the match only opens once both exist.
 			if(!NetConnect.Instance().GetStatus() || Utils.isNull(uid)) {
 				if(!Platform.IsNetworkAccess()) {
-					warnType=103;
+					warnType=Var.WARN_NO_NETWORK_ACCESS;
 					ShowPanel(DIALOG_WARNING,true);
 				} else {
 					NetManager.Instance().Connect(true);
@@ -328,7 +328,7 @@ public class MenuScene : MonoBehaviour, OnButtonClickListener {
 		case BUTTON_MOREGAMES:
 			GameVar.SetMoreGameNotification();
 			moreGameNotifaction.SetActiveRecursively(false);
-			Platform.FlurryLogEvent(52);
+			Platform.FlurryLogEvent(Var.EVENT_BUTTON_MOREGAME);
 			Platform.ShowMoreGames();
 			break;
 		case BUTTON_MUSIC:
@@ -362,13 +362,13 @@ public class MenuScene : MonoBehaviour, OnButtonClickListener {
 		case BUTTON_SHOP:
 			GameHelper.shopFrom=1;
 			GameHelper.menuButtonClickId=2;
-			GameHelper.shopButtonId=0;
+			GameHelper.shopButtonId=Var.BUTTON_BOW;
 			GameHelper.NEXTSCENE=2;
 			// Scene 0 is the loading screen, which then loads the scene held in NEXTSCENE.
 			Application.LoadLevel(0);
 			break;
 		case BUTTON_HELP:
-			Platform.FlurryLogEvent(51);
+			Platform.FlurryLogEvent(Var.EVENT_BUTTON_HELP);
 			Platform.HideFeatureView();
 			GameVar.gameMode=GameMode.Single;
 			GameVar.levelBig=0;

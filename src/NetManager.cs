@@ -21,7 +21,7 @@ public class NetManager : MonoBehaviour {
 		if(showDialog) {
 			MenuScene menuScene=GameHelper.getInstance().GetMenuScene();
 			menuScene.is_showing_connecting=true;
-			menuScene.ShowDialog(1);
+			menuScene.ShowDialog(Var.DIALOG_LOADING);
 		}
 		NetConnect.Instance().Connect();
 	}

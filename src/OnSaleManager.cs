@@ -70,20 +70,20 @@ public class OnSaleManager : MonoBehaviour,OnButtonClickListener {
 			} else {
 				// Buying also equips the bow and sets several equip flags; part 0 is only flagged
 				// when not already owned. The buy count then stops the offer being shown again.
-				GameVar.ShoppingBuy(0,bowIndex,coinCount);
-				GameVar.SetShopEquip(0,bowIndex);
-				GameVar.SetEquipStatus(1,4,1);
-				if(GameVar.GetPartsStatus(0)<1) {
-					GameVar.SetEquipStatus(2,0,1);
+				GameVar.ShoppingBuy(Var.BUTTON_BOW,bowIndex,coinCount);
+				GameVar.SetShopEquip(Var.BUTTON_BOW,bowIndex);
+				GameVar.SetEquipStatus(Var.BUTTON_ARROW,4,1);
+				if(GameVar.GetPartsStatus(Var.EQUIP_ARROW_PACKAGE_INDEX)<1) {
+					GameVar.SetEquipStatus(Var.BUTTON_PART,Var.EQUIP_ARROW_PACKAGE_INDEX,1);
 				}
-				GameVar.SetEquipStatus(2,1,1);
-				GameVar.SetEquipStatus(2,2,1);
+				GameVar.SetEquipStatus(Var.BUTTON_PART,Var.EQUIP_NAVIGATOR_INDEX,1);
+				GameVar.SetEquipStatus(Var.BUTTON_PART,Var.EQUIP_STABILITY_INDEX,1);
 				GameVar.SetOnSaleBuyCount(GameVar.GetOnSaleBuyCount()+1);
 				ButtonEquipStatus();
 				menuScene.ShowButtonOnSale(false);
 			}
 		} else if(buttonId==2) {
-			GameVar.SetShopEquip(0,bowIndex);
+			GameVar.SetShopEquip(Var.BUTTON_BOW,bowIndex);
 			ButtonEquipStatus();
 		}
 	}

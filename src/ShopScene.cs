@@ -111,7 +111,7 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 		// With no remembered tab the bow tab (0) opens; otherwise the last tab reopens through the
 		// same click path so header sprites are restyled.
 		if(shopStatus==-1){
-			OnButtonClick(0);	
+			OnButtonClick(Var.BUTTON_BOW);	
 		}else{
 			OnButtonClick(shopStatus);
 		}
@@ -159,35 +159,35 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 			if(GameVar.GetUserCoins()>=cost){
 				// ShoppingBuy's first argument is the category matching shopStatus: 0 bow, 1
 				// arrow, 2 part, 3 character.
-				GameVar.ShoppingBuy(2,indexParts,cost);
+				GameVar.ShoppingBuy(Var.BUTTON_PART,indexParts,cost);
 				ShowParts(indexParts);
 			}else{
 				levelScene.ShowPurchasePanel(true);
 			}
 		}else if(buttonId==BUTTON_EQUIP){					
 			switch(shopStatus){
-			case 0://bow					
+			case Var.BUTTON_BOW:					
 				if(soundManager!=null){
 					soundManager.PlaySound(SoundIds.SOUND_EQUIP);
 				}
 			
-				GameVar.SetShopEquip(0,indexBow);
+				GameVar.SetShopEquip(Var.BUTTON_BOW,indexBow);
 				
 				ShowBow(indexBow);
 				break;
-			case 1://arrow				
+			case Var.BUTTON_ARROW:				
 				if(soundManager!=null){
 					soundManager.PlaySound(SoundIds.SOUND_EQUIP);
 				}			
 			
 				// Equipping an arrow goes through ShoppingBuy with a cost of 0 instead of
 				// SetShopEquip, as parts do below.
-				GameVar.ShoppingBuy(1,indexArrow,0);
+				GameVar.ShoppingBuy(Var.BUTTON_ARROW,indexArrow,0);
 				ShowArrow(indexArrow);
 				break;
-			case 2://part
+			case Var.BUTTON_PART:
 				int status=GameVar.GetPartsStatus(indexParts);
-				if(indexParts==0){//arrow package		
+				if(indexParts==Var.EQUIP_ARROW_PACKAGE_INDEX){		
 					// Level 5 is the top quiver level; at 5 the button shows "max" and is disabled
 					// in ShowParts, so this branch only opens for levels 1-4.
 					if(status<5){	
@@ -204,16 +204,16 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 					if(soundManager!=null){
 						soundManager.PlaySound(SoundIds.SOUND_EQUIP);
 					}							
-					GameVar.ShoppingBuy(2,indexParts,0);
+					GameVar.ShoppingBuy(Var.BUTTON_PART,indexParts,0);
 					ShowParts(indexParts);
 				}
 				break;
-			case 3://character				
+			case Var.BUTTON_CHARACTER:				
 				if(soundManager!=null){
 					soundManager.PlaySound(SoundIds.SOUND_EQUIP);
 				}			
 			
-				GameVar.SetShopEquip(3,indexCharacter);
+				GameVar.SetShopEquip(Var.BUTTON_CHARACTER,indexCharacter);
 				ShowCharacter(indexCharacter);
 				break;
 			}
@@ -224,32 +224,32 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 			}
 			
 			switch(shopStatus){
-			case 0:
+			case Var.BUTTON_BOW:
 				if(GameVar.GetUserCoins()>=Var.bowPrices[indexBow]){
 					// Analytics ids are offset per category: 3010+ bows, 3020+ arrows, 3030+
 					// characters, 3040+ parts, so each range must stay wider than its item count.
-					Platform.FlurryLogEvent(3010+indexBow);
-					GameVar.ShoppingBuy(0,indexBow,Var.bowPrices[indexBow]);
-					GameVar.SetShopEquip(0,indexBow);
+					Platform.FlurryLogEvent(Var.EVNET_SHOP_BOW+indexBow);
+					GameVar.ShoppingBuy(Var.BUTTON_BOW,indexBow,Var.bowPrices[indexBow]);
+					GameVar.SetShopEquip(Var.BUTTON_BOW,indexBow);
 					ShowBow(indexBow);
 				}else{
 					levelScene.ShowPurchasePanel(true);
 				}
 				break;
-			case 1:
+			case Var.BUTTON_ARROW:
 				if(GameVar.GetUserCoins()>=Var.arrowPrices[indexArrow]){
-					Platform.FlurryLogEvent(3020+indexArrow);
+					Platform.FlurryLogEvent(Var.EVNET_SHOP_ARROW+indexArrow);
 					// The first call pays for the arrow and the second, at cost 0, equips it,
 					// matching the equip path above.
-					GameVar.ShoppingBuy(1,indexArrow,Var.arrowPrices[indexArrow]);
-					GameVar.ShoppingBuy(1,indexArrow,0);
+					GameVar.ShoppingBuy(Var.BUTTON_ARROW,indexArrow,Var.arrowPrices[indexArrow]);
+					GameVar.ShoppingBuy(Var.BUTTON_ARROW,indexArrow,0);
 					ShowArrow(indexArrow);
 				}else{
 					levelScene.ShowPurchasePanel(true);
 				}
 				break;
-			case 2:
-				if(indexParts==0){//arrow package
+			case Var.BUTTON_PART:
+				if(indexParts==Var.EQUIP_ARROW_PACKAGE_INDEX){
 					// Buying the quiver does not charge here; it opens the same confirm dialog,
 					// and the charge happens on BUTTON_UPGRADE_OK with level 0 giving price index
 					// 1.
@@ -257,22 +257,22 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 					ShowShopUpgrade(true);
 				}else{
 					if(GameVar.GetUserCoins()>=Var.partsPrices[indexParts]){
-						Platform.FlurryLogEvent(3040+indexParts);
+						Platform.FlurryLogEvent(Var.EVENT_SHOP_PARTS+indexParts);
 					
-						GameVar.ShoppingBuy(2,indexParts,Var.partsPrices[indexParts]);
-						GameVar.ShoppingBuy(2,indexParts,0);
+						GameVar.ShoppingBuy(Var.BUTTON_PART,indexParts,Var.partsPrices[indexParts]);
+						GameVar.ShoppingBuy(Var.BUTTON_PART,indexParts,0);
 						ShowParts(indexParts);
 					}else{
 						levelScene.ShowPurchasePanel(true);
 					}
 				}
 				break;
-			case 3:
+			case Var.BUTTON_CHARACTER:
 				if(GameVar.GetUserCoins()>=Var.characterPrices[indexCharacter]){
-					Platform.FlurryLogEvent(3030+indexCharacter);
+					Platform.FlurryLogEvent(Var.EVENT_SHOP_CHARACTER+indexCharacter);
 				
-					GameVar.ShoppingBuy(3,indexCharacter,Var.characterPrices[indexCharacter]);
-					GameVar.SetShopEquip(3,indexCharacter);
+					GameVar.ShoppingBuy(Var.BUTTON_CHARACTER,indexCharacter,Var.characterPrices[indexCharacter]);
+					GameVar.SetShopEquip(Var.BUTTON_CHARACTER,indexCharacter);
 				
 					ShowCharacter(indexCharacter);
 				}else{
@@ -294,8 +294,8 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 			// Indices wrap around: bows 0-6, arrows 0-9, parts 0-5, characters 0-1. These bounds
 			// must match the length of the Var tables they index.
 			if(indexBow<0){
-				indexBow=6;
-			}else if(indexBow>=7){
+				indexBow=Var.MAX_BOWTYPE_COUNT-1;
+			}else if(indexBow>=Var.MAX_BOWTYPE_COUNT){
 				indexBow=0;
 			}
 			ShowBow(indexBow);		
@@ -311,8 +311,8 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 			}
 			
 			if(indexArrow<0){
-				indexArrow=9;
-			}else if(indexArrow>=10){
+				indexArrow=Var.MAX_ARROWTYPE_COUNT-1;
+			}else if(indexArrow>=Var.MAX_ARROWTYPE_COUNT){
 				indexArrow=0;
 			}
 			ShowArrow(indexArrow);
@@ -328,8 +328,8 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 			}
 			
 			if(indexParts<0){
-				indexParts=5;
-			}else if(indexParts>=6){
+				indexParts=Var.MAX_PARTS_COUNT-1;
+			}else if(indexParts>=Var.MAX_PARTS_COUNT){
 				indexParts=0;
 			}
 			ShowParts(indexParts);
@@ -345,8 +345,8 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 			}
 			
 			if(indexCharacter<0){
-				indexCharacter=1;
-			}else if(indexCharacter>=2){
+				indexCharacter=Var.MAX_CHARACTER_COUNT-1;
+			}else if(indexCharacter>=Var.MAX_CHARACTER_COUNT){
 				indexCharacter=0;
 			}
 			ShowCharacter(indexCharacter);	
@@ -410,7 +410,7 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 		shopCharacterChanger.gameObject.SetActiveRecursively(false);
 		
 		switch(panelIndex){		
-		case 0://bow
+		case Var.BUTTON_BOW:
 			particleGameObject.SetActiveRecursively(true); 
 			
 			uiBowContrainer.gameObject.SetActiveRecursively(true);
@@ -418,20 +418,20 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 			
 			ShowBow(indexBow);
 			break;
-		case 1://arrow
+		case Var.BUTTON_ARROW:
 			particleGameObject.SetActiveRecursively(true); 
 			
 			uiArrowContainer.gameObject.SetActiveRecursively(true);
 			shopArrowChanger.gameObject.SetActiveRecursively(true);
 			ShowArrow(indexArrow);
 			break;
-		case 2:
+		case Var.BUTTON_PART:
 			particleGameObject.SetActiveRecursively(false); 
 			
 			uiPartContainer.gameObject.SetActiveRecursively(true);
 			ShowParts(indexParts);
 			break;
-		case 3:
+		case Var.BUTTON_CHARACTER:
 			particleGameObject.SetActiveRecursively(false); 
 			
 			uiCharacterContainer.gameObject.SetActiveRecursively(true);
@@ -470,16 +470,16 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 	void UpdateInfoText(){
 		string info=string.Empty;
 		switch(shopStatus){
-		case 0:
+		case Var.BUTTON_BOW:
 			info=Var.bowDesp[indexBow];
 			break;
-		case 1:
+		case Var.BUTTON_ARROW:
 			info=Var.arrowDesp[indexArrow];
 			break;
-		case 2:
+		case Var.BUTTON_PART:
 			info=Var.partDesp[indexParts];
 			break;
-		case 3:
+		case Var.BUTTON_CHARACTER:
 			info=Var.characterDesp[indexCharacter];
 			break;
 		}
@@ -594,13 +594,13 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 		buttonBuy.SetActiveRecursively(false);
 		buttonEquip.SetActiveRecursively(false);
 		
-		if(indexParts==1 || indexParts==2){
+		if(indexParts==Var.EQUIP_NAVIGATOR_INDEX || indexParts==Var.EQUIP_STABILITY_INDEX){
 			uiPartContainer.transform.Find("tip").gameObject.active=true;
 		}else{
 			uiPartContainer.transform.Find("tip").gameObject.active=false;
 		}
 		
-		if(indexParts==0){//arrow package
+		if(indexParts==Var.EQUIP_ARROW_PACKAGE_INDEX){
 			arrowPackageLevelText.text="Lv."+status;
 			if(status==0){
 				arrowPackageLevelText.gameObject.SetActiveRecursively(false);
