@@ -34,13 +34,13 @@ public class DialogExitController : MonoBehaviour,OnButtonClickListener {
 	}
 	
 	public void Init() {
-		bool isRead=Platform.IsFullScreenSmallReady();
-		LogUtils.w("is full screen ready? "+isRead);
+		bool isReady=Platform.IsFullScreenSmallReady();
+		LogUtils.w("is full screen ready? "+isReady);
 		
 		Platform.HideFeatureView();
 		// With the small full-screen ad ready the background grows to 720 to frame it and the
 		// close cross is hidden; otherwise a 200-high panel with its cross is shown.
-		if(isRead) {
+		if(isReady) {
 			panelBg.height=720;
 			panelBgX.SetActiveRecursively(false);
 			Platform.ShowFullScreenExitSmall();

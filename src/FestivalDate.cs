@@ -5,18 +5,18 @@ public class FestivalDate : IComparable{
 	
 	/// <summary>
 	/// Active festivals sort before inactive ones, then by ascending index; the same flag and
-	/// index return 0, and a non-FestivalDate argument makes prop null and throws.
+	/// index return 0, and a non-FestivalDate argument makes other null and throws.
 	/// </summary>
-	public int CompareTo(object yy) {
-		FestivalDate prop=yy as FestivalDate;
-		if(is_festival && !prop.is_festival){
+	public int CompareTo(object obj) {
+		FestivalDate other=obj as FestivalDate;
+		if(is_festival && !other.is_festival){
 			return -1;
-		}else if(!is_festival && prop.is_festival){
+		}else if(!is_festival && other.is_festival){
 			return 1;
 		}else{
-			if(index<prop.index){
+			if(index<other.index){
 				return -1;
-			}else if(index>prop.index){
+			}else if(index>other.index){
 				return 1;
 			}else{
 				return 0;

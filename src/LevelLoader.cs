@@ -99,32 +99,32 @@ public class LevelLoader
 		levelLoaded = true;
 		
 		/// challenge
-		TextAsset textAssetx = Resources.Load("challenge", typeof(TextAsset)) as TextAsset;
+		TextAsset textAssetChallenge = Resources.Load("challenge", typeof(TextAsset)) as TextAsset;
 		// Split on '\n' first; a single piece means the text has no LF, so it is split again on
 		// '\r'. The count is pieces minus one, which drops the text after the final line break.
-		string[] liness = textAssetx.text.Split('\n');
-		int linesx = liness.Length-1;
-		if (linesx <= 0) {
-			liness = textAssetx.text.Split('\r');
-			linesx = liness.Length-1;
+		string[] linesChallenge = textAssetChallenge.text.Split('\n');
+		int linesChallengeCount = linesChallenge.Length-1;
+		if (linesChallengeCount <= 0) {
+			linesChallenge = textAssetChallenge.text.Split('\r');
+			linesChallengeCount = linesChallenge.Length-1;
 		}
-		string[][] resx = new string[linesx][];
+		string[][] resChallenge = new string[linesChallengeCount][];
 		
 		// Row 0 is the header. Data row a goes to slot a-1, so the file can hold at most
 		// MAX_SCENE_COUNT data rows before the index runs past the array.
-		for (int a=1; a<linesx; a++) {
-			resx[a] = liness[a].Split(',');
+		for (int a=1; a<linesChallengeCount; a++) {
+			resChallenge[a] = linesChallenge[a].Split(',');
 			challengeLevel[a-1] = new DataLevel();
-			challengeLevel[a-1].scoreTarget = int.Parse(resx[a][1]);
-			challengeLevel[a-1].arrowCount = int.Parse(resx[a][2]);
-			challengeLevel[a-1].airSpeedMin = float.Parse(resx[a][3]);
-			challengeLevel[a-1].airSpeedMax = float.Parse(resx[a][4]);
-			challengeLevel[a-1].targetType = int.Parse(resx[a][5]);
-			challengeLevel[a-1].targetPosX = float.Parse(resx[a][6]);
-			challengeLevel[a-1].targetPosY = float.Parse(resx[a][7]);
-			challengeLevel[a-1].targetMoveSpeedX = float.Parse(resx[a][8]);
-			challengeLevel[a-1].mapType = int.Parse(resx[a][13]);
-			challengeLevel[a-1].coinReward = int.Parse(resx[a][14]);
+			challengeLevel[a-1].scoreTarget = int.Parse(resChallenge[a][1]);
+			challengeLevel[a-1].arrowCount = int.Parse(resChallenge[a][2]);
+			challengeLevel[a-1].airSpeedMin = float.Parse(resChallenge[a][3]);
+			challengeLevel[a-1].airSpeedMax = float.Parse(resChallenge[a][4]);
+			challengeLevel[a-1].targetType = int.Parse(resChallenge[a][5]);
+			challengeLevel[a-1].targetPosX = float.Parse(resChallenge[a][6]);
+			challengeLevel[a-1].targetPosY = float.Parse(resChallenge[a][7]);
+			challengeLevel[a-1].targetMoveSpeedX = float.Parse(resChallenge[a][8]);
+			challengeLevel[a-1].mapType = int.Parse(resChallenge[a][13]);
+			challengeLevel[a-1].coinReward = int.Parse(resChallenge[a][14]);
 		}
 		
 		

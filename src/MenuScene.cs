@@ -6,7 +6,7 @@ public class MenuScene : MonoBehaviour, OnButtonClickListener {
 	private const int BUTTON_VS=1;
 	private const int BUTTON_MOREGAMES=2;
 	private const int BUTTON_VS_ONLINE=3;
-	private const int BUTTON_RATE=5;
+	private const int BUTTON_SNOW=5;
 	private const int BUTTON_HELP=6;
 	private const int BUTTON_MUSIC=7;
 	private const int BUTTON_SOUND=8;
@@ -64,7 +64,7 @@ public class MenuScene : MonoBehaviour, OnButtonClickListener {
 		GameHelper.InitButtonClickListener(buttonVS, BUTTON_VS, this);
 		GameHelper.InitButtonClickListener(buttonMoreGames, BUTTON_MOREGAMES, this);
 		GameHelper.InitButtonClickListener(buttonHelp, BUTTON_HELP, this);
-		GameHelper.InitButtonClickListener(buttonRate, BUTTON_RATE, this);
+		GameHelper.InitButtonClickListener(buttonRate, BUTTON_SNOW, this);
 		GameHelper.InitButtonClickListener(buttonSound, BUTTON_SOUND, this);
 		GameHelper.InitButtonClickListener(buttonMusic, BUTTON_MUSIC, this);
 		GameHelper.InitButtonClickListener(buttonDailyBonus, BUTTON_DAILYBONUS, this);
@@ -348,8 +348,7 @@ public class MenuScene : MonoBehaviour, OnButtonClickListener {
 		case BUTTON_ONSALE:
 			ShowPanel(PANEL_ONSALE,true);
 			break;
-		// This button toggles snow; the Rate name is not what it does.
-		case BUTTON_RATE:
+		case BUTTON_SNOW:
 			GameVar.SetIsSnowButtonClicked();
 			GameVar.SetIsSnowOn(!GameVar.IsSnowOn());
 			snowEffect.SetActiveRecursively(GameVar.IsSnowOn());

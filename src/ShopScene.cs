@@ -367,8 +367,8 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 			// The selected header is drawn 6 units higher than the others (-68/-132 versus
 			// -74/-138).
 			titleTopUI.absolute=-68;
-			UIRect.AnchorPoint titleBottunUI = UIs.bottomAnchor;
-			titleBottunUI.absolute=-132;
+			UIRect.AnchorPoint titleBottomUI = UIs.bottomAnchor;
+			titleBottomUI.absolute=-132;
 			UIButton b = buttonHeaders[buttonId].GetComponent<UIButton>();
 			b.normalSprite="button"+buttonId;
 			
@@ -380,8 +380,8 @@ public class ShopScene : MonoBehaviour,OnButtonClickListener {
 				UIs.spriteName="button"+i+"x";
 				titleTopUI = UIs.topAnchor;
 				titleTopUI.absolute=-74;
-				titleBottunUI = UIs.bottomAnchor;
-				titleBottunUI.absolute=-138;
+				titleBottomUI = UIs.bottomAnchor;
+				titleBottomUI.absolute=-138;
 				b = buttonHeaders[i].GetComponent<UIButton>();
 				b.normalSprite="button"+i+"x";
 			}

@@ -131,25 +131,25 @@ public class Utils
 		// The sign is dropped and the one decimal is truncated, not rounded: -12.37 gives "12.3",
 		// and 0.5 gives "0.5".
 		x = Mathf.Abs(x);
-		int xx = (int)x;
-		string ss = string.Empty;
-		if (xx > 0) {
-			while(xx > 0) {
-				ss += (xx%10);
-				xx /= 10;
+		int number = (int)x;
+		string result = string.Empty;
+		if (number > 0) {
+			while(number > 0) {
+				result += (number%10);
+				number /= 10;
 			}
-			string xxx = string.Empty;
-			for(int i=ss.Length-1; i>=0; i--) {
-				xxx += ss[i];
+			string temp = string.Empty;
+			for(int i=result.Length-1; i>=0; i--) {
+				temp += result[i];
 			}
-			ss = xxx;
+			result = temp;
 		} else {
-			ss += '0';
+			result += '0';
 		}
-		ss += ".";
-		xx = (int)((x - (int)x) * 10);
-		ss += xx;
-		return ss;
+		result += ".";
+		number = (int)((x - (int)x) * 10);
+		result += number;
+		return result;
 	}
 	
 	
