@@ -113,8 +113,7 @@ public class Utils
 		time %= 3600;
 		long minute = time / 60;
 		long second = time % 60;
-		string s = String.Format("{0:D2}", hour) + ":" + string.Format("{0:D2}", minute) + ":" + string.Format("{0:D2}", second);
-		return s;
+		return String.Format("{0:D2}", hour) + ":" + string.Format("{0:D2}", minute) + ":" + string.Format("{0:D2}", second);
 	}
 	
 	public static string FormatTimeInt(int time) {
@@ -123,8 +122,7 @@ public class Utils
 		time %= 3600;
 		int minute = time / 60;
 		int second = time % 60;
-		string s = String.Format("{0:D2}", minute) + ":" + string.Format("{0:D2}", second);
-		return s;
+		return String.Format("{0:D2}", minute) + ":" + string.Format("{0:D2}", second);
 	}
 
 	public static string GetFloatString(float x) {
