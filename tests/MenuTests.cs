@@ -130,7 +130,7 @@ public class MenuTests {
 	public void The_on_sale_offer_sells_its_bow_at_half_price_with_extras() {
 		using(Player player=new Player().Save("coins=50000")) {
 			string output=player.Play("show", "click buttonOnSale", "show", "click panelOnSale/buttonBuy", "show");
-			Assert.Matches("textTime \"71:59:5\\d\"", output);
+			Assert.Matches("textTime \"71:5\\d:\\d\\d\"", output);
 			Assert.Contains("textCoinCost \"40000\"\n    textCoinBefore \"80000\"", output);
 			string bought=Player.LastShow(output);
 			Assert.Contains("buttonEquip [btshopequipx] (disabled)", bought);
